@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour
+{
+	
+	// Use this for initialization
+	void Start ()
+	{
+		StartApp.StartAppWrapper.loadAd();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		if (Input.GetKeyUp (KeyCode.Escape)) {
+			// The plugin gets the first chance to handle Escape (the Android back button). The app
+			// quits only when it returns false.
+			if (!StartApp.StartAppWrapper.onBackPressed (gameObject.name)) {
+				exit();
+			}	
+		}
+	}
+
+	private void exit(){
+		Application.Quit();
+	}
+}
