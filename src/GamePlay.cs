@@ -723,7 +723,7 @@ public class GamePlay : MonoBehaviour
                 PlayerPrefs.SetInt("l16", 1);
             }
 
-            if (LevelSel1.levelCounter == 17)
+            if (Level.levelCounter == 17)
             {
 
                 PlayerPrefs.SetInt("l17", 1);
