@@ -139,8 +139,10 @@ public class Store : MonoBehaviour {
             // with no reward.
             case ShowResult.Finished:
                 Debug.Log("Ad Finished. Rewarding player...");
-                GamePlay.cash = GamePlay.cash + 500;
+                temp = temp + 500;
+                GamePlay.cash = temp;
                 PlayerPrefs.SetInt("Cash", GamePlay.cash);
+                cashText.text = "" + PlayerPrefs.GetInt("Cash");
 
 
                 break;
