@@ -882,7 +882,8 @@ public class GamePlay : MonoBehaviour
 
     /// <summary>
     /// Also hides the pause panel, so leaving the shop always goes back to live play, even when the
-    /// shop was opened from pause. Time scale is restored last.
+    /// shop was opened from pause: the cash display comes back and the pause banners are cleared.
+    /// Time scale is restored last.
     /// </summary>
     public void BackPurchaseHealth()
     {
@@ -895,6 +896,11 @@ public class GamePlay : MonoBehaviour
         controlFreakPrefab.SetActive(true);
         thirdPersonCamera.enabled = true;
         audioJungle.SetActive(true);
+        cashDisplay.SetActive(true);
+
+        AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft();
+        AdsManager.Instance.HideAdmobSmallBannerAtTopLeft();
+        AdsManager.Instance.HideAdmobSmallBannerAtTopRight();
 
         Time.timeScale = 1f;
 
