@@ -122,7 +122,7 @@ public class Store : MonoBehaviour {
     public void ShowAd(string zone = "rewardedVideoZone ")
     {
         ShowOptions options = new ShowOptions();
-        options.resultCallback = AdCallbackhanler;
+        options.resultCallback = AdCallbackHandler;
 
         // The ad is only shown if the zone is ready. Otherwise the call does nothing and no
         // callback fires.
@@ -131,7 +131,7 @@ public class Store : MonoBehaviour {
             Advertisement.Show(zone, options);
         }
     }
-    void AdCallbackhanler(ShowResult result)
+    void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {

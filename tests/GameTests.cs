@@ -255,7 +255,7 @@ public class GameTests
         Assert.Contains("rewardedVideoZone", printed.ToString());
         Assert.Equal(20500, PlayerPrefs.GetInt("Cash"));
         Assert.Equal("20500", Label("cashText"));
-        var callback = typeof(Store).GetMethod("AdCallbackhanler", BindingFlags.Instance | BindingFlags.NonPublic);
+        var callback = typeof(Store).GetMethod("AdCallbackHandler", BindingFlags.Instance | BindingFlags.NonPublic);
         foreach (var result in new[] { ShowResult.Skipped, ShowResult.Failed })
         {
             callback.Invoke(Obj("Store").GetComponent<Store>(), new object[] { result });
