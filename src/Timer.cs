@@ -9,14 +9,14 @@ public class Timer : MonoBehaviour {
 
 	public Text TimeDisplay;
 	private bool TimeOver;
-	private int targerTime = 45;
+	private int targetTime = 45;
 
 	// Use this for initialization
 	void Start () {
 
         Time.timeScale = 1;
 
-        targerTime = 45;
+        targetTime = 45;
         StartCoroutine(LevelTimeDisplay());
 	}
 
@@ -27,29 +27,29 @@ public class Timer : MonoBehaviour {
 	{
         
 		// minute = 45 / 60 = 0. The first tick shows "00:44", and 8 seconds left shows "00:08".
-		int minute = targerTime/60;
-		while (targerTime > 0) {
+		int minute = targetTime/60;
+		while (targetTime > 0) {
            
 			yield return new WaitForSeconds(1);
 
-            targerTime -= 1;
+            targetTime -= 1;
 			// minute is decremented when the remaining time crosses a whole minute.
-			if (targerTime % 60 == 0) {
+			if (targetTime % 60 == 0) {
 				minute -= 1;
 			}
-			if (targerTime > 60) {
+			if (targetTime > 60) {
 
-				if (targerTime - (targerTime/60)*60 >9) {
-					TimeDisplay.text = "0" + minute + ":" + (targerTime - (targerTime / 60) * 60).ToString();
+				if (targetTime - (targetTime/60)*60 >9) {
+					TimeDisplay.text = "0" + minute + ":" + (targetTime - (targetTime / 60) * 60).ToString();
 				} else {
-					TimeDisplay.text = "0" + minute + ":0" + (targerTime - (targerTime / 60) * 60).ToString();
+					TimeDisplay.text = "0" + minute + ":0" + (targetTime - (targetTime / 60) * 60).ToString();
 				}
-			} else if (targerTime > 9) {
-				TimeDisplay.text = "0" + minute + ":" + targerTime.ToString();
+			} else if (targetTime > 9) {
+				TimeDisplay.text = "0" + minute + ":" + targetTime.ToString();
 			}
 			else
 			{
-				TimeDisplay.text = "0" + minute + ":0" + targerTime.ToString();
+				TimeDisplay.text = "0" + minute + ":0" + targetTime.ToString();
 			}
 
 		}
