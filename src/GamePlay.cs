@@ -102,9 +102,9 @@ public class GamePlay : MonoBehaviour
             player.transform.position = new Vector3(13.94f, -0.01f, 28.59f);
             // Only the yaw is set per stage. Pitch and roll are copied from this controller's own
             // rotation, so tilting the controller object would tilt the player.
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             // The displayed total is fixed text and is never counted. It has to be edited by hand
             // to match the enemies placed under that stage's root.
@@ -120,9 +120,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 2)
         {
             player.transform.position = new Vector3(13.94f, -0.01f, 28.59f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "2";
             l2.SetActive(true);
@@ -136,9 +136,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 3)
         {
             player.transform.position = new Vector3(9.65f, -0.01f, -2.86f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "3";
             l3.SetActive(true);
@@ -153,9 +153,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 4)
         {
             player.transform.position = new Vector3(-3.207f, -0.00999999f, 0.296f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "3";
             l4.SetActive(true);
@@ -168,9 +168,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 5)
         {
             player.transform.position = new Vector3(2.05f, -0.00999999f, -4.4f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "4";
             l5.SetActive(true);
@@ -183,9 +183,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 6)
         {
             player.transform.position = new Vector3(13.72f, -0.00999999f, -4.18f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "6";
             l6.SetActive(true);
@@ -200,9 +200,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 7)
         {
             player.transform.position = new Vector3(13.72f, -0.00999999f, -4.18f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "7";
             l7.SetActive(true);
@@ -215,9 +215,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 8)
         {
             player.transform.position = new Vector3(19.739f, -0.00999999f, -7.339f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "8";
             l8.SetActive(true);
@@ -230,9 +230,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 9)
         {
             player.transform.position = new Vector3(33.67f,-0.00999999f,23.95f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "8";
             l9.SetActive(true);
@@ -245,9 +245,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 10)
         {
             player.transform.position = new Vector3(26.86f, -0.00999999f, 30.25f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "7";
             l10.SetActive(true);
@@ -260,9 +260,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 11)
         {
             player.transform.position = new Vector3(33.67f, -0.00999999f, 23.95f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "7";
             l11.SetActive(true);
@@ -276,9 +276,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 12)
         {
             player.transform.position = new Vector3(26.86f, -0.00999999f, 30.25f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "9";
             l12.SetActive(true);
@@ -295,9 +295,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 13)
         {
             player.transform.position = new Vector3(13.94f, -0.01f, 28.59f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "2";
             l13.SetActive(true);
@@ -313,9 +313,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 14)
         {
             player.transform.position = new Vector3(13.94f, -0.01f, 28.59f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "2";
             l14.SetActive(true);
@@ -329,9 +329,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 15)
         {
             player.transform.position = new Vector3(9.65f, -0.01f, -2.86f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 0f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 0f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "3";
             l15.SetActive(true);
@@ -344,9 +344,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 16)
         {
             player.transform.position = new Vector3(-3.207f, -0.00999999f, 0.296f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "3";
             l16.SetActive(true);
@@ -359,9 +359,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 17)
         {
             player.transform.position = new Vector3(2.05f, -0.00999999f, -4.4f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "4";
             l17.SetActive(true);
@@ -374,9 +374,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 18)
         {
             player.transform.position = new Vector3(13.72f, -0.00999999f, -4.18f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "6";
             l18.SetActive(true);
@@ -392,9 +392,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 19)
         {
             player.transform.position = new Vector3(13.72f, -0.00999999f, -4.18f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = 58.072f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = 58.072f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "7";
             l19.SetActive(true);
@@ -407,9 +407,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 20)
         {
             player.transform.position = new Vector3(19.739f, -0.00999999f, -7.339f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "8";
             l20.SetActive(true);
@@ -422,9 +422,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 21)
         {
             player.transform.position = new Vector3(19.26f, -0.00999999f, 28.99f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "8";
             l21.SetActive(true);
@@ -437,9 +437,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 22)
         {
             player.transform.position = new Vector3(26.86f, -0.00999999f, 30.25f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "9";
             l22.SetActive(true);
@@ -452,9 +452,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 23)
         {
             player.transform.position = new Vector3(33.67f, -0.00999999f, 23.95f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "9";
             l23.SetActive(true);
@@ -467,9 +467,9 @@ public class GamePlay : MonoBehaviour
         if (Level.levelCounter == 24)
         {
             player.transform.position = new Vector3(26.86f, -0.00999999f, 30.25f);
-            Vector3 tempRoatationPlayer = this.transform.rotation.eulerAngles;
-            tempRoatationPlayer.y = -0.752f;
-            player.transform.rotation = Quaternion.Euler(tempRoatationPlayer);
+            Vector3 playerRotation = this.transform.rotation.eulerAngles;
+            playerRotation.y = -0.752f;
+            player.transform.rotation = Quaternion.Euler(playerRotation);
 
             totalEnemyText.text = "/" + "11";
             l24.SetActive(true);
