@@ -3,14 +3,14 @@ using UnityEngine.UI;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Spends saved cash on health bonuses. temp holds the balance as read in Start.
+/// Spends saved cash on health bonuses. balance holds the cash as read in Start.
 /// </summary>
 public class Store : MonoBehaviour {
     public Text cashText;
     public GameObject mainPanel;
     public GameObject purchasedPanel;
 
-    int temp;
+    int balance;
 
     public static float tempHealthAddition1;
     public static float tempHealth;
@@ -27,7 +27,7 @@ public class Store : MonoBehaviour {
 
      // This text comes from an int, so the int.Parse below always succeeds.
      cashText.text = "" + PlayerPrefs.GetInt("Cash");
-        temp = int.Parse(cashText.text);
+        balance = int.Parse(cashText.text);
     }
 	
 	// Update is called once per frame
@@ -43,12 +43,12 @@ public class Store : MonoBehaviour {
     {
         // Prices and the bonus they add to tempHealthAddition1: 10000 adds 50, 30000 adds 150,
         // 50000 adds 500. For example, a 35000 balance after Buy30 leaves 5000.
-        if(temp >= 10000)
+        if(balance >= 10000)
         {
-            temp = temp - 10000;
+            balance = balance - 10000;
             // GamePlay.cash and the "Cash" key are both set to the new balance, so other scenes
             // read the same value.
-            GamePlay.cash = temp;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -70,10 +70,10 @@ public class Store : MonoBehaviour {
     }
     public void Buy30()
     {
-        if (temp >= 30000)
+        if (balance >= 30000)
         {
-            temp = temp - 30000;
-            GamePlay.cash = temp;
+            balance = balance - 30000;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -93,10 +93,10 @@ public class Store : MonoBehaviour {
     }
     public void Buy50()
     {
-        if (temp >= 50000)
+        if (balance >= 50000)
         {
-            temp = temp - 50000;
-            GamePlay.cash = temp;
+            balance = balance - 50000;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -139,8 +139,8 @@ public class Store : MonoBehaviour {
             // with no reward.
             case ShowResult.Finished:
                 Debug.Log("Ad Finished. Rewarding player...");
-                temp = temp + 500;
-                GamePlay.cash = temp;
+                balance = balance + 500;
+                GamePlay.cash = balance;
                 PlayerPrefs.SetInt("Cash", GamePlay.cash);
                 cashText.text = "" + PlayerPrefs.GetInt("Cash");
 
